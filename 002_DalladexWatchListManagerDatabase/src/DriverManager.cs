@@ -92,7 +92,7 @@ namespace Dalladex.WatchListManager.Database
             }
 
             _logger.FileName = "databaseWatchlist-connector.log";
-            _logger.FileName = Path.GetTempPath();
+            _logger.FolderPath = Path.GetTempPath();
             // Every level is on, so each search writes at least its Start and End lines.
             _logger.IsInfoEnabled = true;
             _logger.IsDebugEnabled = true;

@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using Dalladex.WatchListManager.Utilities;
 
 namespace Dalladex.WatchListManager.Database
 {
@@ -27,6 +28,13 @@ namespace Dalladex.WatchListManager.Database
         {
             // The driver's error text follows a line break so it sits under the summary.
             MessageBox.Show("Unable to connect to the database. \r\n Error:" + errorMessage, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        }
+
+        public static void ShowMessageWatchListFieldsNotValid(WlTypes watchListType)
+        {
+            // The online settings panels show this too; the caption says which tab it is about.
+            MessageBox.Show("Map at least one visitor field to a watch list field, and each chosen visitor field to a different watch list field.",
+                watchListType == WlTypes.Database ? "Database Settings" : "Online Watch List Settings", MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
     }
 }

@@ -178,7 +178,7 @@ namespace Dalladex.WatchListManager.MKDenial
 
           // and improve upon the external logger file name, so we all get are own copies
           ((FileLogger)_logger).FileName = Constants.FilenameMkDenialLog;
-          ((FileLogger)_logger).FileName = System.IO.Path.GetTempPath();
+          ((FileLogger)_logger).FolderPath = System.IO.Path.GetTempPath();
           ((FileLogger)_logger).IsInfoEnabled = true;
           ((FileLogger)_logger).IsDebugEnabled = true;
           ((FileLogger)_logger).IsWarnEnabled = true;
