@@ -56,6 +56,36 @@ namespace Dalladex.WatchListManager.Database
             return returnValue;
         }
 
+        /// <summary>
+        /// The login form for an online watch list's account. OK with either value empty shows
+        /// the incomplete message and opens the form again; Cancel leaves both values unchanged.
+        /// </summary>
+        public static bool ShowLoginDialog(string title, ref string userName, ref string password, Action showMessageIncomplete)
+        {
+            DbAuthentication dialog = new DbAuthentication();
+            dialog.Text = title;
+            dialog.InitializeDialog(new DbWatchListConnectionSettings { UserName = userName, Password = password });
+            try
+            {
+                while (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    DbWatchListConnectionSettings login = dialog.GetConnectionSettings();
+                    if (!String.IsNullOrEmpty(login.UserName) && !String.IsNullOrEmpty(login.Password))
+                    {
+                        userName = login.UserName;
+                        password = login.Password;
+                        return true;
+                    }
+                    showMessageIncomplete();
+                }
+                return false;
+            }
+            finally
+            {
+                dialog.Dispose();
+            }
+        }
+
         public static SearchResultCodes ShowMatchingRecords(DataSet matchingRecords)
         {
             // A null dataset is reported as Error without opening the dialog.

@@ -26,6 +26,11 @@ namespace Dalladex.WatchListManager.MKDenial
             MessageBox.Show(@"Values for User Name and Password must be entered.", @"Invalid Configuration", MessageBoxButtons.OK,
                            MessageBoxIcon.Stop);
         }
+
+        public static void ShowMessageWatchListFieldsNotValid(WlTypes watchListType)
+        {
+            Database.Messages.ShowMessageWatchListFieldsNotValid(watchListType);
+        }
     }
 
     static class Constants

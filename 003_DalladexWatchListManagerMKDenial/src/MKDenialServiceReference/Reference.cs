@@ -109,4 +109,173 @@ namespace Dalladex.WatchListManager.MKDenial.MKDenialServiceReference {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Match[]))]
         Dalladex.WatchListManager.MKDenial.MKDenialServiceReference.Group GroupFactory(Dalladex.WatchListManager.MKDenial.MKDenialServiceReference.DPLv2Credentials credentials, Dalladex.WatchListManager.MKDenial.MKDenialServiceReference.GroupFilterType filterType, object argument);
     }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="MatchScope", Namespace="https://www.mkdenial.com/types")]
+    public enum MatchScope : int {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Word = 0,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Phrase = 1,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="MatchType", Namespace="https://www.mkdenial.com/types")]
+    public enum MatchType : int {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Is = 0,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        IsSimilarTo = 1,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DPLv2Credentials", Namespace="https://www.mkdenial.com/types")]
+    public partial class DPLv2Credentials : object {
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Username { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Password { get; set; }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="Search", Namespace="https://www.mkdenial.com/types")]
+    public partial class Search : object {
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Dalladex.WatchListManager.MKDenial.MKDenialServiceReference.ConnectType Connect { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool AlwaysIncludeUnknownCountry { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool ExcludeCommonWords { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Dalladex.WatchListManager.MKDenial.MKDenialServiceReference.Group[] Groups { get; set; }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="Group", Namespace="https://www.mkdenial.com/types")]
+    public partial class Group : object {
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Dalladex.WatchListManager.MKDenial.MKDenialServiceReference.Match[] Matches { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Dalladex.WatchListManager.MKDenial.MKDenialServiceReference.ConnectType Connect { get; set; }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="Match", Namespace="https://www.mkdenial.com/types")]
+    public partial class Match : object {
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Dalladex.WatchListManager.MKDenial.MKDenialServiceReference.FieldType Field { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Keyword { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Dalladex.WatchListManager.MKDenial.MKDenialServiceReference.MatchScope Scope { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int Level { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Dalladex.WatchListManager.MKDenial.MKDenialServiceReference.MatchType Type { get; set; }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DPLv2Report", Namespace="https://www.mkdenial.com/types")]
+    public partial class DPLv2Report : object {
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Dalladex.WatchListManager.MKDenial.MKDenialServiceReference.DPLv2Entry[] Hits { get; set; }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DPLv2Entry", Namespace="https://www.mkdenial.com/types")]
+    public partial class DPLv2Entry : object {
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int IDNUM { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Street { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string City { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string State { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Country { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Code { get; set; }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Notes { get; set; }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="LinceseRequiredResult", Namespace="https://www.mkdenial.com/types")]
+    public partial class LinceseRequiredResult : object {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DPLv2User", Namespace="https://www.mkdenial.com/types")]
+    public partial class DPLv2User : object {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="code", Namespace="https://www.mkdenial.com/types")]
+    public partial class code : object {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="country", Namespace="https://www.mkdenial.com/types")]
+    public partial class country : object {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DynamicScreeningEntity", Namespace="https://www.mkdenial.com/types")]
+    public partial class DynamicScreeningEntity : object {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="GroupFilterType", Namespace="https://www.mkdenial.com/types")]
+    public partial class GroupFilterType : object {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="denial", Namespace="https://www.mkdenial.com/types")]
+    public partial class denial : object {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DPLv2ListSource", Namespace="https://www.mkdenial.com/types")]
+    public partial class DPLv2ListSource : object {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public partial class DPLv2Client : System.ServiceModel.ClientBase<Dalladex.WatchListManager.MKDenial.MKDenialServiceReference.DPLv2> {
+        
+        public DPLv2Client() {
+        }
+        
+        public Dalladex.WatchListManager.MKDenial.MKDenialServiceReference.DPLv2Report SearchDpl(Dalladex.WatchListManager.MKDenial.MKDenialServiceReference.DPLv2Credentials credentials, Dalladex.WatchListManager.MKDenial.MKDenialServiceReference.Search request) {
+            return base.Channel.SearchDpl(credentials, request);
+        }
+    }
 }
