@@ -326,7 +326,7 @@ namespace Dalladex.WatchListManager.Configuration
             this.jFirstAdvantageSettings1.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.jFirstAdvantageSettings1.Location = new System.Drawing.Point(7, 114);
             this.jFirstAdvantageSettings1.Name = "jFirstAdvantageSettings1";
-            this.jFirstAdvantageSettings1.Size = new System.Drawing.Size(541, 267);
+            this.jFirstAdvantageSettings1.Size = new System.Drawing.Size(543, 305);
             this.jFirstAdvantageSettings1.TabIndex = 5;
             // 
             // jmkDenialSettings1
