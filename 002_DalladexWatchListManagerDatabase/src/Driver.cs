@@ -31,6 +31,7 @@ namespace Dalladex.WatchListManager.Database
                                            ActionResults actionResults)
         {
             GetLogger.RecordMessage("WatchListDatabase::ExecuteWatchListSearch: Start", MessageType.Unhandled);
+            _errorMessage = null;
 
             try
             {
@@ -47,8 +48,6 @@ namespace Dalladex.WatchListManager.Database
                 _errorMessage = e.Message;
                 actionResults.DatabaseResultCode = SearchResultCodes.SrcError;
             }
-            // _errorMessage is kept from earlier calls on this instance, so a successful search
-            // can still report an old message.
             actionResults.DatabaseErrorMessage = _errorMessage;
             GetLogger.RecordMessage("WatchListDatabase::ExecuteWatchListSearch: End ", MessageType.Unhandled);
         }

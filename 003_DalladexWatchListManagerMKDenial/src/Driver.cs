@@ -22,6 +22,7 @@ namespace Dalladex.WatchListManager.MKDenial
         public void ExecuteWatchListSearch(MkDenialSetup settings, bool showMatchingRecords, ActionResults actionResults)
         {
             GetLogger.RecordMessage("WatchListMKDenial::ExecuteWatchListSearch: Start ", MessageType.Information);
+            _errorMessage = null;
 
             try
             {
@@ -43,8 +44,6 @@ namespace Dalladex.WatchListManager.MKDenial
                 actionResults.OnlineResultCode = SearchResultCodes.Error;
             }
 
-            // Runs on both paths, but _errorMessage is a field that is never cleared, so a
-            // successful search after a failed one still reports the earlier message.
             actionResults.OnlineErrorMessage = _errorMessage;
             GetLogger.RecordMessage("WatchListMKDenial::ExecuteWatchListSearch: End", MessageType.Information);
 

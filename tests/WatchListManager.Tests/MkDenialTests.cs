@@ -105,6 +105,12 @@ namespace Dalladex.WatchListManager.Tests
             Assert.False(returned);
             Assert.Equal(SearchResultCodes.Error, results.OnlineResultCode);
             Assert.Equal("Invalid user name or password.", results.OnlineErrorMessage);
+
+            // The next search in the same process succeeds and carries no message from the failed one.
+            results = Check(Setup(MkDenialServiceFixture.Password), Record("Ivan", "Petrov", "Kyiv", "U"), out returned);
+            Assert.True(returned);
+            Assert.Equal(SearchResultCodes.NoMatchFound, results.OnlineResultCode);
+            Assert.True(string.IsNullOrEmpty(results.OnlineErrorMessage));
         }
 
         [Fact]
