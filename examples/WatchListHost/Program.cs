@@ -10,8 +10,8 @@ namespace WatchListHost
     static class Program
     {
         const string Usage = "usage: WatchListHost configure CONFIG.xml CARDFIELDS.xml [SAMPLE.mdb]\n" +
-                             "       WatchListHost check CONFIG.xml RECORD.xml [--show]\n" +
-                             "       WatchListHost configured CONFIG.xml";
+                             "       WatchListHost check CONFIG.xml RECORD.xml [SAMPLE.mdb] [--show]\n" +
+                             "       WatchListHost configured CONFIG.xml [SAMPLE.mdb]";
 
         [STAThread]
         static int Main(string[] args)
@@ -19,10 +19,12 @@ namespace WatchListHost
             IWatchListConnector connector = new WatchListConnector();
             string command = args.Length > 1 ? args[0] : string.Empty;
             string configurationXml = args.Length > 1 && File.Exists(args[1]) ? File.ReadAllText(args[1]) : string.Empty;
+            // Each call takes the sample database path; the configuration doesn't keep it.
+            int sampleIndex = command == "configured" ? 2 : 3;
+            string sampleDatabasePath = args.Length > sampleIndex && args[sampleIndex] != "--show" ? Path.GetFullPath(args[sampleIndex]) : string.Empty;
 
             if (command == "configure" && args.Length >= 3)
             {
-                string sampleDatabasePath = args.Length > 3 ? Path.GetFullPath(args[3]) : string.Empty;
                 if (!connector.ShowConfigurationUI(ref configurationXml, File.ReadAllText(args[2]), sampleDatabasePath))
                 {
                     Console.WriteLine("Cancelled; " + args[1] + " is unchanged.");
@@ -36,8 +38,8 @@ namespace WatchListHost
             if (command == "check" && args.Length >= 3)
             {
                 string resultXml = string.Empty;
-                bool showMatchingRecords = args.Length > 3 && args[3] == "--show";
-                bool succeeded = connector.ExecuteWatchListCheck(configurationXml, File.ReadAllText(args[2]), false, showMatchingRecords, string.Empty, ref resultXml);
+                bool showMatchingRecords = args.Length > 3 && args[args.Length - 1] == "--show";
+                bool succeeded = connector.ExecuteWatchListCheck(configurationXml, File.ReadAllText(args[2]), false, showMatchingRecords, sampleDatabasePath, ref resultXml);
                 Console.WriteLine(succeeded);
                 Console.WriteLine(resultXml);
                 return succeeded ? 0 : 1;
@@ -45,7 +47,7 @@ namespace WatchListHost
 
             if (command == "configured")
             {
-                bool configured = connector.AreSettingsConfigured(configurationXml, string.Empty);
+                bool configured = connector.AreSettingsConfigured(configurationXml, sampleDatabasePath);
                 Console.WriteLine(configured);
                 return configured ? 0 : 1;
             }
