@@ -68,8 +68,7 @@ namespace Dalladex.WatchListManager.Database
                                                                       settings.ConnectionSettings.BuildConnectionString
                                                                           ());
             DataSet dataSet = new DataSet();
-            // Returns null if the columns cannot be read. The command builder then returns an
-            // empty string, and the search reports no match instead of an error.
+            // Throws if the columns cannot be read, so the search reports an error.
             List<NameValuePair> columnList = GetWatchListColumns(settings.ConnectionSettings);
             string prefixChar, suffixChar;
             DbUtiities.GetDbTableLiterals(dbConnection, out prefixChar, out suffixChar);
@@ -129,7 +128,7 @@ namespace Dalladex.WatchListManager.Database
             }
             catch (Exception)
             {
-                return null;    
+                throw;
             }
             
             
@@ -138,8 +137,8 @@ namespace Dalladex.WatchListManager.Database
         #region Coomand String Builder
         /// <summary>
         /// Criteria 2 is joined with OR, so a row matches if it satisfies every usable condition of
-        /// either list. With no usable condition there is no WHERE clause, and every row of the
-        /// table is selected.
+        /// either list. With no usable condition an empty string is returned, so the caller reports
+        /// no match instead of selecting every row of the table.
         /// </summary>
         static string BuildCommandStringForSearchData(DatabaseType dbType, DbWatchListSearchData searchData, string tableName,
                                                       List<NameValuePair> columnList, string prefixChar,
@@ -161,6 +160,8 @@ namespace Dalladex.WatchListManager.Database
             }
             else if (!string.IsNullOrEmpty(stmt2))
                 result += "WHERE " + stmt2;
+            else
+                return string.Empty;
 
             return result;
         }

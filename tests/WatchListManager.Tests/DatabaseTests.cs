@@ -1,8 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.IO;
 using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using System.Xml;
+using Dalladex.WatchListManager.Configuration;
+using Dalladex.WatchListManager.Connector;
 using Dalladex.WatchListManager.Database;
+using Dalladex.WatchListManager.Database.Views;
 using Dalladex.WatchListManager.Utilities;
 using Xunit;
 
@@ -102,7 +109,31 @@ namespace Dalladex.WatchListManager.Tests
 
             DbWatchListSearchData unusable = LoadedSearchData(record, new List<NameValuePair> { new NameValuePair("Active", "Text") },
                 new List<NameValuePair> { new NameValuePair("", "LastName") });
-            Assert.Equal("SELECT * FROM [Denied] ", BuildSql(DatabaseType.DbTypeAccess, unusable));
+            Assert.Equal(string.Empty, BuildSql(DatabaseType.DbTypeAccess, unusable));
+        }
+
+        [Fact]
+        public void FailedSearchIsReportedAsError()
+        {
+            WatchListConfiguration configuration = ConfigurationTests.Configuration(WlTypes.MkDenial, "u", "p");
+            configuration.CheckOnlineWatchList = false;
+            configuration.SendEmailNotifications = false;
+            configuration.CheckDatabaseWatchList = true;
+            configuration.DatabaseWatchListSetup.ConnectionSettings.ConnectionString = "NoSuchWatchList";
+            string log = Path.Combine(Path.GetTempPath(), "databaseWatchlist-connector.log");
+            long logLength = File.Exists(log) ? new FileInfo(log).Length : 0;
+            string resultXml = null;
+
+            Assert.False(new WatchListConnector().ExecuteWatchListCheck(configuration.WriteXmlNode(), MkDenialTests.Record("Ivan", "Petrov", "Odessa", "UA"),
+                false, false, "", ref resultXml));
+            Assert.Contains("<DatabaseResultCode>Error</DatabaseResultCode>", resultXml);
+            Assert.DoesNotContain("<DatabaseErrorMessage />", resultXml);
+            Assert.True(new FileInfo(log).Length > logLength);
+
+            // Columns that cannot be read fail the search instead of giving an empty query.
+            MethodInfo columns = typeof(DbWatchListSetup).Assembly.GetType("Dalladex.WatchListManager.Database.Driver")
+                .GetMethod("GetWatchListColumns", BindingFlags.NonPublic | BindingFlags.Static);
+            Assert.Throws<TargetInvocationException>(() => columns.Invoke(null, new object[] { configuration.DatabaseWatchListSetup.ConnectionSettings }));
         }
 
         [Fact]
