@@ -33,8 +33,11 @@ namespace Dalladex.WatchListManager.Database
                     {
                         if (_instance == null)
                         {
-                            _instance = new DriverManager();
-                            _instance.Initialize();
+                            // Published only once initialized, as the first check runs outside
+                            // the lock.
+                            DriverManager instance = new DriverManager();
+                            instance.Initialize();
+                            _instance = instance;
                         }
                     }
                 }
@@ -49,14 +52,14 @@ namespace Dalladex.WatchListManager.Database
         /// </summary>
         public bool ExecuteWatchListSearch(DbWatchListSetup watchListSetup, string cardData, bool showMatchingRecords, ActionResults actionResults)
         {
-            _watchListSetup.Assign(watchListSetup);
-
             try
             {
                 Logger.RecordMessage("ExecuteWatchListSearch: " + "Start ", MessageType.Information);
 
                 lock (_transferLock)
                 {
+                    // The shared setup is copied under the lock, so each search uses its own settings.
+                    _watchListSetup.Assign(watchListSetup);
                     // The searched fields come from the criteria before the card data is loaded
                     // into them.
                     MiscUtilities.AppendUniqueListItems(actionResults.SearchedFields, _watchListSetup.SearchData.GetUniqueCriteriaValueList());               

@@ -78,10 +78,11 @@ namespace Dalladex.WatchListManager.MKDenial
                     // instance while this one waited for the lock.
                     if (_instance == null)
                     {
-                        _instance = new DriverManager();
-                        // Initialize runs inside the lock, so no caller can get an instance whose
-                        // driver and logger are not yet set up.
-                        _instance.Initialize();
+                        // The instance is published only after Initialize, so a caller that skips
+                        // the lock by the first check never gets one without its driver and logger.
+                        DriverManager instance = new DriverManager();
+                        instance.Initialize();
+                        _instance = instance;
                     }
                 }
             }
@@ -105,10 +106,6 @@ namespace Dalladex.WatchListManager.MKDenial
       /// <param name="actionResults"></param>
       public bool ExecuteWatchListSearch(MkDenialSetup watchListSetup, string cardData, bool showMatchingRecords, ActionResults actionResults)
       {
-         // This copy is made before the search lock is taken, so it sits outside the serialized
-         // section.
-         _settings.Assign(watchListSetup); // copy the set-up information
-
          try
          {
              // The logger must already exist here; Instance guarantees this by calling Initialize
@@ -118,6 +115,9 @@ namespace Dalladex.WatchListManager.MKDenial
             // synchronize access
             lock (_transferLock)
             {
+               // The copy is made under the lock, so each search uses its own settings.
+               _settings.Assign(watchListSetup); // copy the set-up information
+
                // save a list of the fields to that will be searched
                MiscUtilities.AppendUniqueListItems(actionResults.SearchedFields, _settings.SearchData.GetUniqueCriteriaValueList());
 

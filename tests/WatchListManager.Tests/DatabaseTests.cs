@@ -136,6 +136,36 @@ namespace Dalladex.WatchListManager.Tests
             Assert.Throws<TargetInvocationException>(() => columns.Invoke(null, new object[] { configuration.DatabaseWatchListSetup.ConnectionSettings }));
         }
 
+        static DbWatchListSetup SearchSetup(string column, string field)
+        {
+            DbWatchListSetup setup = new DbWatchListSetup();
+            setup.ConnectionSettings.Assign(Settings(DatabaseType.DbTypeOdbcDsn, "NoSuchWatchList", null, null));
+            setup.ConnectionSettings.TableName = "Denied";
+            setup.SearchData.SearchCriteria1.Add(new NameValuePair(column, field));
+            return setup;
+        }
+
+        [Fact]
+        public void ConcurrentSearchesKeepTheirOwnSettings()
+        {
+            for (int i = 0; i < 50; i++)
+            {
+                ActionResults first = new ActionResults(), second = new ActionResults();
+                Barrier start = new Barrier(2);
+                Thread other = new Thread(() =>
+                {
+                    start.SignalAndWait();
+                    new Checker().ExecuteWatchlistCheck(SearchSetup("Forename", "FirstName"), "<Record />", false, false, second);
+                });
+                other.Start();
+                start.SignalAndWait();
+                new Checker().ExecuteWatchlistCheck(SearchSetup("Surname", "LastName"), "<Record />", false, false, first);
+                other.Join();
+                Assert.Equal(new[] { "LastName" }, first.SearchedFields);
+                Assert.Equal(new[] { "FirstName" }, second.SearchedFields);
+            }
+        }
+
         [Fact]
         public void FieldMappingRules()
         {

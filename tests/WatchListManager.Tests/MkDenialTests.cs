@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.ServiceModel;
+using System.Threading;
 using System.Xml;
 using Dalladex.WatchListManager.MKDenial;
 using Dalladex.WatchListManager.MKDenial.MKDenialServiceReference;
@@ -111,6 +112,32 @@ namespace Dalladex.WatchListManager.Tests
             Assert.True(returned);
             Assert.Equal(SearchResultCodes.NoMatchFound, results.OnlineResultCode);
             Assert.True(string.IsNullOrEmpty(results.OnlineErrorMessage));
+        }
+
+        [Fact]
+        public void ConcurrentSearchesKeepTheirOwnSettings()
+        {
+            MkDenialSetup wrongPassword = Setup("wrong");
+            wrongPassword.SearchData.SearchCriteria2.Clear();
+            for (int i = 0; i < 10; i++)
+            {
+                ActionResults listed, refused = null;
+                bool returned;
+                Barrier start = new Barrier(2);
+                Thread other = new Thread(() =>
+                {
+                    bool refusedReturned;
+                    start.SignalAndWait();
+                    refused = Check(wrongPassword, Record("Ivan", "Petrov", "Odessa", "UA"), out refusedReturned);
+                });
+                other.Start();
+                start.SignalAndWait();
+                listed = Check(Setup(MkDenialServiceFixture.Password), Record("Ivan", "Petrov", "Odessa", "UA"), out returned);
+                other.Join();
+                Assert.Equal(SearchResultCodes.Matched, listed.OnlineResultCode);
+                Assert.Equal(SearchResultCodes.Error, refused.OnlineResultCode);
+                Assert.Equal(new[] { "First", "Last", "Town" }, refused.SearchedFields);
+            }
         }
 
         [Fact]
