@@ -98,14 +98,14 @@ namespace Dalladex.WatchListManager.Database
 
         #region Helper Methods
         /// <summary>
-        /// Returns an empty string when ConnectionString is empty, even for the sample type, which
-        /// ignores ConnectionString and uses SampleDatabasePath.
+        /// Returns an empty string when ConnectionString is empty, except for the sample type with a
+        /// SampleDatabasePath, which it uses instead of ConnectionString.
         /// </summary>
         public string BuildConnectionString()
         {
             String result = String.Empty;
 
-            if (String.IsNullOrEmpty(ConnectionString))
+            if (String.IsNullOrEmpty(ConnectionString) && (DbType != DatabaseType.DbTypeSample || String.IsNullOrEmpty(SampleDatabasePath)))
                 return result;
 
             switch (DbType)

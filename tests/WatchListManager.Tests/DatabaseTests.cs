@@ -35,7 +35,11 @@ namespace Dalladex.WatchListManager.Tests
                 Settings(DatabaseType.DbTypeConnectionString, "Provider=SQLOLEDB;Integrated Security=SSPI", "u", "pw").BuildConnectionString());
             Assert.Equal("dsn=Visitors;UID=u;PWD=pw;",
                 Settings(DatabaseType.DbTypeOdbcDsn, "Visitors", "u", "pw").BuildConnectionString());
-            Assert.Equal(string.Empty, Settings(DatabaseType.DbTypeSample, "", "u", "pw").BuildConnectionString());
+            Assert.Equal("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=/data/sample.mdb;Password=pw;",
+                Settings(DatabaseType.DbTypeSample, "", "u", "pw").BuildConnectionString());
+            DbWatchListConnectionSettings noSamplePath = Settings(DatabaseType.DbTypeSample, "", "u", "pw");
+            noSamplePath.SampleDatabasePath = null;
+            Assert.Equal(string.Empty, noSamplePath.BuildConnectionString());
         }
 
         [Fact]
