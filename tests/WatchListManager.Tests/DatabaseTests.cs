@@ -171,6 +171,17 @@ namespace Dalladex.WatchListManager.Tests
         }
 
         [Fact]
+        public void ConnectionDialogKeepsTheSavedLogin()
+        {
+            using (DbWatchListConnection dialog = new DbWatchListConnection())
+            {
+                dialog.InitializeDialog(Settings(DatabaseType.DbTypeOdbcDsn, "NoSuchWatchList", "u", "pw"));
+                Assert.Equal("u", dialog.GetConnectionSettings().UserName);
+                Assert.Equal("pw", dialog.GetConnectionSettings().Password);
+            }
+        }
+
+        [Fact]
         public void FieldMappingRules()
         {
             DbWatchListSearchData data = new DbWatchListSearchData();

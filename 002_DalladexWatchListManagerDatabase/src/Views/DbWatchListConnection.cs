@@ -379,7 +379,10 @@ namespace Dalladex.WatchListManager.Database.Views
 
         private void WriteValuesToUI()
         {
+            // Showing the saved type is no change of type, so the saved login is kept.
+            cboDatabaseType.SelectedIndexChanged -= new EventHandler(cboDatabaseType_SelectedIndexChanged);
             WriteDatabaseTypeToUI();
+            cboDatabaseType.SelectedIndexChanged += new EventHandler(cboDatabaseType_SelectedIndexChanged);
 
             // Sample has no case here because its path is not shown in any control.
             switch (_origSettings.DbType)
@@ -574,17 +577,25 @@ namespace Dalladex.WatchListManager.Database.Views
             // The ODBC schema call is made without restrictions. Other providers are limited to
             // the table type "table". In both cases the loop below keeps only rows whose type is
             // "Table".
-            if (_readSettings.DbType == DatabaseType.DbTypeOdbcDsn)
+            try
             {
-                // Getting the Tables for ODBC DSN. Need to use a diffent schema restriction
-                schemaTable = conn.GetSchema("TABLES");
-            }
-            else
-            {
-                string[] restrictions = { null, null, null, "table" };
+                if (_readSettings.DbType == DatabaseType.DbTypeOdbcDsn)
+                {
+                    // Getting the Tables for ODBC DSN. Need to use a diffent schema restriction
+                    schemaTable = conn.GetSchema("TABLES");
+                }
+                else
+                {
+                    string[] restrictions = { null, null, null, "table" };
 
-                // Get the tables in this database
-                schemaTable = conn.GetSchema("TABLES", restrictions);
+                    // Get the tables in this database
+                    schemaTable = conn.GetSchema("TABLES", restrictions);
+                }
+            }
+            finally
+            {
+                // The list is read, so the connection and its file lock are released.
+                conn.Close();
             }
 
             cboTable.Items.Clear();
@@ -688,8 +699,11 @@ namespace Dalladex.WatchListManager.Database.Views
 
         private void cmdODBCAdmin_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("odbcad32.exe");
+            // The list is refilled once the administrator closes, keeping the chosen DSN.
+            string dsnName = cboDSNNames.Text;
+            System.Diagnostics.Process.Start("odbcad32.exe").WaitForExit();
             FillDsnCombo();
+            cboDSNNames.Text = dsnName;
         }
     }
 }
