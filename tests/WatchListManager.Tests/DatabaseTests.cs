@@ -182,6 +182,26 @@ namespace Dalladex.WatchListManager.Tests
         }
 
         [Fact]
+        public void ResultsGridIgnoresHeaderDoubleClicks()
+        {
+            DataTable table = new DataTable("Hits");
+            table.Columns.Add("Name", typeof(string));
+            table.Rows.Add("Ivan Petrov");
+            DataSet dataSet = new DataSet();
+            dataSet.Tables.Add(table);
+
+            using (WatchListResultsDialog dialog = new WatchListResultsDialog())
+            {
+                dialog.InitializeDataGrid(dataSet);
+                MethodInfo doubleClick = typeof(WatchListResultsDialog).GetMethod("dgvResultsGrid_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                // .NET raises header double-clicks with a row or column index of -1.
+                doubleClick.Invoke(dialog, new object[] { null, new DataGridViewCellEventArgs(0, -1) });
+                doubleClick.Invoke(dialog, new object[] { null, new DataGridViewCellEventArgs(-1, 0) });
+                Assert.Equal(SearchResultCodes.Cancel, dialog.GetResultCode());
+            }
+        }
+
+        [Fact]
         public void FieldMappingRules()
         {
             DbWatchListSearchData data = new DbWatchListSearchData();

@@ -70,8 +70,8 @@ namespace Dalladex.WatchListManager.Database.Views
             int columnIndex = args.ColumnIndex;
             int rowIndex = args.RowIndex;
 
-            // Only image cells open the viewer; double-clicks on other cells do nothing.
-            if (!(dgvResultsGrid.Rows[rowIndex].Cells[columnIndex] is DataGridViewImageCell)) return;
+            // Only image cells open the viewer; double-clicks on headers or other cells do nothing.
+            if (rowIndex < 0 || columnIndex < 0 || !(dgvResultsGrid.Rows[rowIndex].Cells[columnIndex] is DataGridViewImageCell)) return;
 
             // A value that is not a readable image is ignored and the operator stays on the grid.
             try
@@ -80,6 +80,7 @@ namespace Dalladex.WatchListManager.Database.Views
                 using (MemoryStream stream = new MemoryStream(payload, 0, payload.Length))
                 {
                     stream.Write(payload, 0, payload.Length);
+                    stream.Position = 0;
                     Image image = Image.FromStream(stream, true);
                     ShowDialogs.ShowDatabaseImage(image);
                 }
