@@ -47,8 +47,8 @@ namespace Dalladex.WatchListManager.Database
 
         /// <summary>
         /// Returns false when the driver reports Error or anything throws. On a throw the result
-        /// code is set to Error here. Empty or unparsable card data only skips the load, so the
-        /// search runs with the criteria copied from watchListSetup.
+        /// code is set to Error here. Empty card data only skips the load, so the search runs with
+        /// the criteria copied from watchListSetup; unparsable card data fails the search.
         /// </summary>
         public bool ExecuteWatchListSearch(DbWatchListSetup watchListSetup, string cardData, bool showMatchingRecords, ActionResults actionResults)
         {
@@ -104,7 +104,7 @@ namespace Dalladex.WatchListManager.Database
         }
 
         /// <summary>
-        /// Parse errors are logged and swallowed, so a bad card record never stops the search.
+        /// Parse errors are logged and rethrown, so a bad card record fails the search.
         /// </summary>
         private void LoadSearchDataXml(string searchData)
         {
@@ -125,6 +125,7 @@ namespace Dalladex.WatchListManager.Database
             {
                 Logger.RecordMessage("LoadSearchDataXml ", MessageType.Error);
                 Logger.RecordMessage(ex, MessageType.Error);
+                throw;
             }
         }
 

@@ -202,14 +202,15 @@ namespace Dalladex.WatchListManager.MKDenial
               XmlReader reader = XmlReader.Create(new StringReader(searchData));
               XmlDocument xmlDoc = new XmlDocument();
               xmlDoc.Load(reader);
-              // A parse failure is logged and swallowed below, so the search still runs with
-              // whatever search data the settings already held.
+              // A parse failure is logged and rethrown below, so the search fails instead of
+              // running without the visitor's data.
               _settings.SearchData.LoadSearchData(xmlDoc);
           }
           catch (Exception ex)
           {
               GetLogger.RecordMessage("LoadSearchDataXml ", MessageType.Error);
               GetLogger.RecordMessage(ex, MessageType.Error); 
+              throw;
           }
 
       }

@@ -79,6 +79,8 @@ namespace Dalladex.WatchListManager.Tests
         public void ListedPersonMatchesThroughEitherGroup()
         {
             bool returned;
+            string log = Path.Combine(Path.GetTempPath(), "melviRix.log");
+            long logLength = File.Exists(log) ? new FileInfo(log).Length : 0;
             ActionResults results = Check(Setup(MkDenialServiceFixture.Password), Record("IVAN", "petrov", "Odessa", "UA"), out returned);
             Assert.True(returned);
             Assert.Equal(SearchResultCodes.Matched, results.OnlineResultCode);
@@ -87,6 +89,7 @@ namespace Dalladex.WatchListManager.Tests
             // The first group fails on the city; the second matches on last name and country.
             results = Check(Setup(MkDenialServiceFixture.Password), Record("Ivan", "Petrov", "Kyiv", "UA"), out returned);
             Assert.Equal(SearchResultCodes.Matched, results.OnlineResultCode);
+            Assert.True(new FileInfo(log).Length > logLength);
         }
 
         [Fact]
@@ -150,6 +153,11 @@ namespace Dalladex.WatchListManager.Tests
             {
                 bool returned;
                 ActionResults results = Check(Setup(MkDenialServiceFixture.Password), "<Record />", out returned);
+                Assert.False(returned);
+                Assert.Equal(SearchResultCodes.Error, results.OnlineResultCode);
+
+                // A record that isn't well-formed fails too, rather than searching without its data.
+                results = Check(Setup(MkDenialServiceFixture.Password), "<Record><Field Name=\"Last\">Petrov</Record>", out returned);
                 Assert.False(returned);
                 Assert.Equal(SearchResultCodes.Error, results.OnlineResultCode);
             }
