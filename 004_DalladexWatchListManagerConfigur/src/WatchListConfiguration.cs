@@ -83,7 +83,7 @@ namespace Dalladex.WatchListManager.Configuration
         #endregion
 
         #region IXmlSerializer
-        private const string SaveTag = "WatchListConfig";
+        private const string SaveTag = "WatchListConfiguration";
 
         #region Xml
 
@@ -98,7 +98,7 @@ namespace Dalladex.WatchListManager.Configuration
                 {
                     if (xtw != null)
                     {
-                        xtw.WriteStartElement("WatchListConfiguration");
+                        xtw.WriteStartElement(SaveTag);
 
                         // Database Check
                         xtw.WriteElementString("CheckDatabaseWatchList", CheckDatabaseWatchList.ToString());

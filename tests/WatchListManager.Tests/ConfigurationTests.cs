@@ -56,7 +56,8 @@ namespace Dalladex.WatchListManager.Tests
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(xml);
             WatchListConfiguration read = new WatchListConfiguration();
-            read.ReadXmlNode(doc.DocumentElement);
+            // Found by its node name, as a parent that saves it looks it up.
+            read.ReadXmlNode(doc.SelectSingleNode(read.GetXmlNodeName()));
             return read;
         }
 
