@@ -1,57 +1,8 @@
-using System.IO;
-using System.Xml;
+using Dalladex.WatchListManager.MKDenial;
 using Dalladex.WatchListManager.Utilities;
 
 namespace Dalladex.WatchListManager.FirstAdvantage
 {
-    /// <summary>
-    /// The First Advantage account, saved as an XML element named by GetXmlNodeName.
-    /// </summary>
-    public class FirstAdvantageConnectionSettings : IXmlSerializer<FirstAdvantageConnectionSettings>
-    {
-        private const string SaveTag = "ConnectionSettings";
-
-        public string UserName { get; set; }
-        public string Password { get; set; }
-
-        #region IXmlSerializer Members
-        public string GetXmlNodeName()
-        {
-            return SaveTag;
-        }
-
-        public void Assign(FirstAdvantageConnectionSettings connectionSettings)
-        {
-            UserName = connectionSettings.UserName;
-            Password = connectionSettings.Password;
-        }
-
-        public string WriteXmlNode()
-        {
-            using (StringWriter sw = new StringWriter())
-            {
-                using (XmlWriter xsw = XmlWriter.Create(sw, new XmlWriterSettings { Indent = true, OmitXmlDeclaration = true }))
-                {
-                    xsw.WriteStartElement(SaveTag);
-                    xsw.WriteElementString("UserName", UserName);
-                    xsw.WriteElementString("Password", Password);
-                    xsw.WriteEndElement();
-                }
-                return sw.ToString();
-            }
-        }
-
-        public void ReadXmlNode(XmlNode node)
-        {
-            if (node == null)
-                return;
-
-            UserName = node.SelectSingleNode("UserName").InnerText;
-            Password = node.SelectSingleNode("Password").InnerText;
-        }
-        #endregion
-    }
-
     /// <summary>
     /// Criteria for First Advantage, in the shape every watch list shares.
     /// </summary>
@@ -61,9 +12,10 @@ namespace Dalladex.WatchListManager.FirstAdvantage
 
     /// <summary>
     /// The First Advantage account and which visitor fields map to which of its fields. The
-    /// plug-in has no First Advantage search; these settings are only kept.
+    /// plug-in has no First Advantage search; these settings are only kept. The account is a user
+    /// name and password saved as MK Denial's is, so it uses the same settings class.
     /// </summary>
-    public class FirstAdvantageSetup : WatchListSetup<FirstAdvantageConnectionSettings, FirstAdvantageSearchData>
+    public class FirstAdvantageSetup : WatchListSetup<MkDenialConnectionSettings, FirstAdvantageSearchData>
     {
         private const string SaveTag = "FirstAdvantageSetup";
 
@@ -87,7 +39,7 @@ namespace Dalladex.WatchListManager.FirstAdvantage
         /// Edits the account's user name and password in the login form the other parts use;
         /// Cancel leaves the settings unchanged.
         /// </summary>
-        public static bool ShowFirstAdvantageConfigurationDialog(FirstAdvantageConnectionSettings connectionSettings)
+        public static bool ShowFirstAdvantageConfigurationDialog(MkDenialConnectionSettings connectionSettings)
         {
             string userName = connectionSettings.UserName;
             string password = connectionSettings.Password;
