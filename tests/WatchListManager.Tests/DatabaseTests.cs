@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using Dalladex.WatchListManager.Configuration;
@@ -155,16 +154,8 @@ namespace Dalladex.WatchListManager.Tests
             for (int i = 0; i < 50; i++)
             {
                 ActionResults first = new ActionResults(), second = new ActionResults();
-                Barrier start = new Barrier(2);
-                Thread other = new Thread(() =>
-                {
-                    start.SignalAndWait();
-                    new Checker().ExecuteWatchlistCheck(SearchSetup("Forename", "FirstName"), "<Record />", false, false, second);
-                });
-                other.Start();
-                start.SignalAndWait();
-                new Checker().ExecuteWatchlistCheck(SearchSetup("Surname", "LastName"), "<Record />", false, false, first);
-                other.Join();
+                MkDenialTests.AtOnce(() => new Checker().ExecuteWatchlistCheck(SearchSetup("Surname", "LastName"), "<Record />", false, false, first),
+                                     () => new Checker().ExecuteWatchlistCheck(SearchSetup("Forename", "FirstName"), "<Record />", false, false, second));
                 Assert.Equal(new[] { "LastName" }, first.SearchedFields);
                 Assert.Equal(new[] { "FirstName" }, second.SearchedFields);
             }

@@ -117,6 +117,23 @@ namespace Dalladex.WatchListManager.Tests
             Assert.True(string.IsNullOrEmpty(results.OnlineErrorMessage));
         }
 
+        /// <summary>
+        /// Runs both searches at the same moment, one on another thread.
+        /// </summary>
+        internal static void AtOnce(Action first, Action second)
+        {
+            Barrier start = new Barrier(2);
+            Thread other = new Thread(() =>
+            {
+                start.SignalAndWait();
+                second();
+            });
+            other.Start();
+            start.SignalAndWait();
+            first();
+            other.Join();
+        }
+
         [Fact]
         public void ConcurrentSearchesKeepTheirOwnSettings()
         {
@@ -124,19 +141,10 @@ namespace Dalladex.WatchListManager.Tests
             wrongPassword.SearchData.SearchCriteria2.Clear();
             for (int i = 0; i < 10; i++)
             {
-                ActionResults listed, refused = null;
-                bool returned;
-                Barrier start = new Barrier(2);
-                Thread other = new Thread(() =>
-                {
-                    bool refusedReturned;
-                    start.SignalAndWait();
-                    refused = Check(wrongPassword, Record("Ivan", "Petrov", "Odessa", "UA"), out refusedReturned);
-                });
-                other.Start();
-                start.SignalAndWait();
-                listed = Check(Setup(MkDenialServiceFixture.Password), Record("Ivan", "Petrov", "Odessa", "UA"), out returned);
-                other.Join();
+                ActionResults listed = null, refused = null;
+                bool returned, refusedReturned;
+                AtOnce(() => listed = Check(Setup(MkDenialServiceFixture.Password), Record("Ivan", "Petrov", "Odessa", "UA"), out returned),
+                       () => refused = Check(wrongPassword, Record("Ivan", "Petrov", "Odessa", "UA"), out refusedReturned));
                 Assert.Equal(SearchResultCodes.Matched, listed.OnlineResultCode);
                 Assert.Equal(SearchResultCodes.Error, refused.OnlineResultCode);
                 Assert.Equal(new[] { "First", "Last", "Town" }, refused.SearchedFields);
