@@ -85,21 +85,24 @@ namespace Dalladex.WatchListManager.Database
 
         public static DataSet GetColumnsDataSet(DbWatchListConnectionSettings connectionSettings)
         {
-            DbConnection connection = CreateDbConnection(connectionSettings.DbType,
-                                                         connectionSettings.
-                                                             BuildConnectionString());
-            string prefix, suffix;
-            GetDbTableLiterals(connection, out prefix, out suffix);
+            using (DbConnection connection = CreateDbConnection(connectionSettings.DbType,
+                                                                connectionSettings.
+                                                                    BuildConnectionString()))
+            {
+                string prefix, suffix;
+                GetDbTableLiterals(connection, out prefix, out suffix);
 
-            DataSet dataSet = new DataSet();
-            // WHERE (1=0) returns no rows, so only the schema is fetched. AddWithKey also brings
-            // in key information. The table name is inserted without escaping.
-            DbCommand getDataCommand = CreateDbCommand(connectionSettings.DbType, "SELECT * FROM " + prefix + connectionSettings.TableName + suffix + " WHERE (1=0)", connection);
-            DbDataAdapter getDataAdapter = CreateDbDataAdapter(connectionSettings.DbType, getDataCommand);
-
-            getDataAdapter.MissingSchemaAction = MissingSchemaAction.AddWithKey;
-            getDataAdapter.Fill(dataSet);
-            return dataSet;
+                DataSet dataSet = new DataSet();
+                // WHERE (1=0) returns no rows, so only the schema is fetched. AddWithKey also brings
+                // in key information. The table name is inserted without escaping.
+                using (DbCommand getDataCommand = CreateDbCommand(connectionSettings.DbType, "SELECT * FROM " + prefix + connectionSettings.TableName + suffix + " WHERE (1=0)", connection))
+                using (DbDataAdapter getDataAdapter = CreateDbDataAdapter(connectionSettings.DbType, getDataCommand))
+                {
+                    getDataAdapter.MissingSchemaAction = MissingSchemaAction.AddWithKey;
+                    getDataAdapter.Fill(dataSet);
+                }
+                return dataSet;
+            }
         }
 
         /// <summary>
