@@ -529,6 +529,7 @@ namespace Dalladex.WatchListManager.Database.Views
                         cboDSNNames.Items.Add(value);
                     }
                 }
+                rkey.Close();
             }
 
             rkey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\ODBC\ODBC.INI\ODBC Data Sources");
@@ -541,6 +542,7 @@ namespace Dalladex.WatchListManager.Database.Views
                         cboDSNNames.Items.Add(value);
                     }
                 }
+                rkey.Close();
             }
 
         }
@@ -701,7 +703,10 @@ namespace Dalladex.WatchListManager.Database.Views
         {
             // The list is refilled once the administrator closes, keeping the chosen DSN.
             string dsnName = cboDSNNames.Text;
-            System.Diagnostics.Process.Start("odbcad32.exe").WaitForExit();
+            using (System.Diagnostics.Process odbcAdmin = System.Diagnostics.Process.Start("odbcad32.exe"))
+            {
+                odbcAdmin.WaitForExit();
+            }
             FillDsnCombo();
             cboDSNNames.Text = dsnName;
         }
