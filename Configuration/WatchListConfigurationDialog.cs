@@ -452,12 +452,12 @@ namespace Dalladex.WatchListManager.Configuration
             // OnlineWatchListType. Any other type leaves both provider panels unset.
             switch ( _watchListConfiguration.OnlineWatchListType )
             {
-                case WlTypes.FirstAdvantageWatchList:
+                case WlTypes.FirstAdvantage:
                     FirstAdvantageSetup faSetup =
                         (FirstAdvantageSetup)_watchListConfiguration.OnlineWatchListSettings;
                     jFirstAdvantageSettings1.SetWatchListSettings(faSetup);
                     break;
-                case WlTypes.MKDenialWatchList:
+                case WlTypes.MkDenial:
                     MkDenialSetup mkSetup =
                         (MkDenialSetup)_watchListConfiguration.OnlineWatchListSettings;
                     jmkDenialSettings1.SetWatchListSettings(mkSetup);
@@ -489,12 +489,12 @@ namespace Dalladex.WatchListManager.Configuration
             _watchListConfiguration.UpdateOnlineWatchListType(ReadOnlineWatchListTypeFromUI());
             switch (_watchListConfiguration.OnlineWatchListType)
             {
-                case WlTypes.FirstAdvantageWatchList:
+                case WlTypes.FirstAdvantage:
                     FirstAdvantageSetup faSetup =
                         (FirstAdvantageSetup)_watchListConfiguration.OnlineWatchListSettings;
                     faSetup.SearchData.Assign(jFirstAdvantageSettings1.GetSearchData());
                     break;
-                case WlTypes.MKDenialWatchList:
+                case WlTypes.MkDenial:
                     MkDenialSetup mkSetup =
                         (MkDenialSetup)_watchListConfiguration.OnlineWatchListSettings;
                     mkSetup.SearchData.Assign(jmkDenialSettings1.GetSearchData());
@@ -550,8 +550,8 @@ namespace Dalladex.WatchListManager.Configuration
         private void RearrangeUI()
         {
             WlTypes wlType = ReadOnlineWatchListTypeFromUI();
-            jFirstAdvantageSettings1.Visible = (wlType == WlTypes.FirstAdvantageWatchList);
-            jmkDenialSettings1.Visible = (wlType == WlTypes.MKDenialWatchList);
+            jFirstAdvantageSettings1.Visible = (wlType == WlTypes.FirstAdvantage);
+            jmkDenialSettings1.Visible = (wlType == WlTypes.MkDenial);
         }
         private void WriteOnlineWatchListTypeToUI()
         {
@@ -580,7 +580,7 @@ namespace Dalladex.WatchListManager.Configuration
                 return (WlTypes)int.Parse(nvp.Value);
             }
 
-            return WlTypes.FirstAdvantageWatchList;
+            return WlTypes.FirstAdvantage;
         }
 
         private bool IsInputValid()
@@ -640,13 +640,13 @@ namespace Dalladex.WatchListManager.Configuration
             }
             switch ( _watchListConfiguration.OnlineWatchListType )
             {
-                case WlTypes.FirstAdvantageWatchList:
+                case WlTypes.FirstAdvantage:
                     if (!jFirstAdvantageSettings1.IsInputValid())
                     {
                         return false;
                     }
                     break;
-                case WlTypes.MKDenialWatchList:
+                case WlTypes.MkDenial:
                     if (!jmkDenialSettings1.IsInputValid())
                     {
                         return false;
@@ -680,14 +680,14 @@ namespace Dalladex.WatchListManager.Configuration
         private void FillWatchListTypeCombo()
         {
             // The enum values are stored as decimal strings and turned back with int.Parse when
-            // the combo is read or matched. With FirstAdvantageWatchList = 1, for example, Value
+            // the combo is read or matched. With FirstAdvantage = 1, for example, Value
             // would be "1".
-            int value = (int)WlTypes.FirstAdvantageWatchList;
+            int value = (int)WlTypes.FirstAdvantage;
             NameValuePair nvp = new NameValuePair { Name = "First Advantage", Value = value.ToString() };
 
             cboOnlineWatchListType.Items.Add(nvp);
 
-            value = (int)WlTypes.MKDenialWatchList;
+            value = (int)WlTypes.MkDenial;
             nvp = new NameValuePair { Name = "MK Denial", Value = value.ToString() };
 
             cboOnlineWatchListType.Items.Add(nvp);
@@ -767,13 +767,13 @@ namespace Dalladex.WatchListManager.Configuration
             _watchListConfiguration.UpdateOnlineWatchListType(wlType);
             switch (wlType )
             {
-                case WlTypes.FirstAdvantageWatchList:
+                case WlTypes.FirstAdvantage:
                     FirstAdvantageSetup faSetup =
                         (FirstAdvantageSetup)_watchListConfiguration.OnlineWatchListSettings;
 
                     FirstAdvantage.ShowDialogs.ShowFirstAdvantageConfigurationDialog(faSetup.ConnectionSettings);
                     break;
-                case WlTypes.MKDenialWatchList:
+                case WlTypes.MkDenial:
                     MkDenialSetup mkSetup =
                         (MkDenialSetup)_watchListConfiguration.OnlineWatchListSettings;
 

@@ -46,7 +46,7 @@ namespace Dalladex.WatchListManager.Database
                 GetLogger.RecordMessage("ExecuteWatchListSearch", MessageType.Error);
                 GetLogger.RecordMessage(e, MessageType.Error);
                 _errorMessage = e.Message;
-                actionResults.DatabaseResultCode = SearchResultCodes.SrcError;
+                actionResults.DatabaseResultCode = SearchResultCodes.Error;
             }
             actionResults.DatabaseErrorMessage = _errorMessage;
             GetLogger.RecordMessage("WatchListDatabase::ExecuteWatchListSearch: End ", MessageType.Unhandled);
@@ -78,7 +78,7 @@ namespace Dalladex.WatchListManager.Database
             // An empty command also results when no criterion gives a usable condition. That case
             // is reported as no match rather than as a query of the whole table.
             if (string.IsNullOrEmpty(commandString))
-                return SearchResultCodes.SrcNoMatchFound;
+                return SearchResultCodes.NoMatchFound;
             
             try
             {
@@ -90,9 +90,9 @@ namespace Dalladex.WatchListManager.Database
                 // Fill puts the result rows in the first table. An empty result means the visitor
                 // is not on the list.
                 if (dataSet.Tables[0].Rows.Count < 1)
-                    return SearchResultCodes.SrcNoMatchFound;
+                    return SearchResultCodes.NoMatchFound;
 
-                return showMatchingRecords ? ShowDialogs.ShowMatchingRecords(dataSet) : SearchResultCodes.SrcMatchFound;
+                return showMatchingRecords ? ShowDialogs.ShowMatchingRecords(dataSet) : SearchResultCodes.Matched;
 
             }
             catch (Exception e)
@@ -100,7 +100,7 @@ namespace Dalladex.WatchListManager.Database
                 GetLogger.RecordMessage("ExecuteWatchlistSearch", MessageType.Error);
                 GetLogger.RecordMessage(e, MessageType.Error);
                 _errorMessage = e.Message;
-                return SearchResultCodes.SrcError;
+                return SearchResultCodes.Error;
             }
             finally
             {

@@ -22,11 +22,6 @@ namespace Dalladex.WatchListManager.Manager
         private static volatile WatchListManager _instance;
         private static readonly object InitLock = new object();
 
-        /// <summary>
-        /// Result codes by name; SearchResultCodes has two names for the first three values.
-        /// </summary>
-        private static readonly string[] ResultCodeNames = { "NoMatchFound", "Matched", "Error", "Allow", "Deny", "Cancel" };
-
         public static WatchListManager Instance
         {
             get
@@ -182,9 +177,9 @@ namespace Dalladex.WatchListManager.Manager
         {
             List<string> matches = new List<string>();
             if (configuration.CheckDatabaseWatchList && IsMatch(results.DatabaseResultCode))
-                matches.Add("Local watch list (" + ResultCodeNames[(int)results.DatabaseResultCode] + ")");
+                matches.Add("Local watch list (" + results.DatabaseResultCode.ToString() + ")");
             if (configuration.CheckOnlineWatchList && IsMatch(results.OnlineResultCode))
-                matches.Add("MK Denial (" + ResultCodeNames[(int)results.OnlineResultCode] + ")");
+                matches.Add("MK Denial (" + results.OnlineResultCode.ToString() + ")");
             if (matches.Count == 0)
                 return;
 
@@ -225,12 +220,12 @@ namespace Dalladex.WatchListManager.Manager
                     xtw.WriteStartElement("WatchListResults");
                     if (configuration.CheckDatabaseWatchList)
                     {
-                        xtw.WriteElementString("DatabaseResultCode", ResultCodeNames[(int)results.DatabaseResultCode]);
+                        xtw.WriteElementString("DatabaseResultCode", results.DatabaseResultCode.ToString());
                         xtw.WriteElementString("DatabaseErrorMessage", results.DatabaseErrorMessage);
                     }
                     if (configuration.CheckOnlineWatchList)
                     {
-                        xtw.WriteElementString("OnlineResultCode", ResultCodeNames[(int)results.OnlineResultCode]);
+                        xtw.WriteElementString("OnlineResultCode", results.OnlineResultCode.ToString());
                         xtw.WriteElementString("OnlineErrorMessage", results.OnlineErrorMessage);
                     }
                     xtw.WriteStartElement("SearchedFields");

@@ -5,33 +5,26 @@ namespace Dalladex.WatchListManager.Utilities
 {
     #region Enums
     /// <summary>
-    /// Outcome of a watch-list search. The Src names used by the database driver are the same
-    /// values as the plain names.
+    /// Outcome of a watch-list search.
     /// </summary>
     public enum SearchResultCodes
     {
         NoMatchFound = 0,
-        SrcNoMatchFound = NoMatchFound,
         Matched = 1,
-        SrcMatchFound = Matched,
         Error = 2,
-        SrcError = Error,
         Allow = 3,
         Deny = 4,
         Cancel = 5
     }
 
     /// <summary>
-    /// Kinds of watch list. Saved settings store the integer, so the numbers stay fixed; the
-    /// WatchList names are the same values as the short names.
+    /// Kinds of watch list. Saved settings store the integer, so the numbers stay fixed.
     /// </summary>
     public enum WlTypes
     {
         Database = 0,
         FirstAdvantage = 1,
-        FirstAdvantageWatchList = FirstAdvantage,
-        MkDenial = 2,
-        MKDenialWatchList = MkDenial
+        MkDenial = 2
     }
 
     public enum MessageType
