@@ -68,17 +68,17 @@ namespace Dalladex.WatchListManager.Database
         }
 
         /// <summary>
-        /// Opens and closes the connection, so it must not already be open. The value in column 12
-        /// of DataSourceInformation is taken as the identifier quoting pattern, and its first and
-        /// last characters are used as the quotes, for example '[' and ']'. An empty value makes
-        /// the indexing throw.
+        /// Opens and closes the connection, so it must not already be open. The value in column
+        /// DataSourceInformationLiteralsIndex of DataSourceInformation is taken as the identifier
+        /// quoting pattern, and its first and last characters are used as the quotes, for example
+        /// '[' and ']'. An empty value makes the indexing throw.
         /// </summary>
         public static void GetDbTableLiterals(DbConnection connection, out string tablePrefix, out string tableSuffix)
         {
             connection.Open();
             DataTable schemaTable = connection.GetSchema("DataSourceInformation");
             connection.Close();
-            string literal = schemaTable.Rows[0].ItemArray[12].ToString();
+            string literal = schemaTable.Rows[0].ItemArray[Constants.DataSourceInformationLiteralsIndex].ToString();
             tablePrefix = literal[0].ToString();
             tableSuffix = literal[literal.Length - 1].ToString();
         }

@@ -134,7 +134,7 @@ namespace Dalladex.WatchListManager.Database
             
         }
 
-        #region Coomand String Builder
+        #region Command String Builder
         /// <summary>
         /// Criteria 2 is joined with OR, so a row matches if it satisfies every usable condition of
         /// either list. With no usable condition an empty string is returned, so the caller reports
@@ -189,17 +189,17 @@ namespace Dalladex.WatchListManager.Database
                     string newString;
                     switch (dataType)
                     {
-                        case "Byte":
-                        case "Decimal":
-                        case "Double":
-                        case "Int16":
-                        case "Int32":
-                        case "Int64":
-                        case "SByte":
-                        case "Single":
-                        case "UInt16":
-                        case "UInt32":
-                        case "UInt64":
+                        case Constants.DataTypeByte:
+                        case Constants.DataTypeDecimal:
+                        case Constants.DataTypeDouble:
+                        case Constants.DataTypeInt16:
+                        case Constants.DataTypeInt32:
+                        case Constants.DataTypeInt64:
+                        case Constants.DataTypeSByte:
+                        case Constants.DataTypeSingle:
+                        case Constants.DataTypeUInt16:
+                        case Constants.DataTypeUInt32:
+                        case Constants.DataTypeUInt64:
                             double number;
                             if (!double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
                                 continue;
@@ -208,7 +208,7 @@ namespace Dalladex.WatchListManager.Database
                             newString = "(" + column + " = " + value + ")";
                             break;
 
-                        case "DateTime":
+                        case Constants.DataTypeDateTime:
                             DateTime date;
                             if (!DateTime.TryParse(value, out date))
                                 continue;
@@ -222,14 +222,14 @@ namespace Dalladex.WatchListManager.Database
                                         date.ToString("yyyy-MM-dd") + " 23:59:59" + suffix + ")";
                             break;
 
-                        case "Char":
-                        case "String":
+                        case Constants.DataTypeChar:
+                        case Constants.DataTypeString:
                             // Single quotes are doubled so that the value stays inside the string
                             // literal.
                             newString = "(" + column + " = '" + value.Replace("'", "''") + "')";
                             break;
 
-                        case "Boolean":
+                        case Constants.DataTypeBoolean:
                             bool flag;
                             int flagNumber;
                             // Accepts "true"/"false" or an integer, and inserts the text

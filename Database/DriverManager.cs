@@ -94,7 +94,7 @@ namespace Dalladex.WatchListManager.Database
                 _logger = new FileLogger();
             }
 
-            _logger.FileName = "databaseWatchlist-connector.log";
+            _logger.FileName = Constants.FileNameDbWatchListLog;
             _logger.FolderPath = Path.GetTempPath();
             // Every level is on, so each search writes at least its Start and End lines.
             _logger.IsInfoEnabled = true;

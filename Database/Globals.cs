@@ -79,7 +79,7 @@ namespace Dalladex.WatchListManager.Database
         public const string DataTypeUInt32 = "UInt32";
         public const string DataTypeUInt64 = "UInt64";
 
-        // To get Sql Data Types
+        // The DataSourceInformation column that holds the identifier quoting pattern
         public const Int32 DataSourceInformationLiteralsIndex = 12;
     }
 

@@ -197,25 +197,25 @@ namespace Dalladex.WatchListManager.MKDenial
                         match.Type = MatchType.IsSimilarTo;
                         break;
                     case FieldType.Street:
-                        keyword = MiscUtilities.GetValueFromDataPairList(searchCriteria, "Street");
+                        keyword = MiscUtilities.GetValueFromDataPairList(searchCriteria, Constants.MkDenialFieldStreet);
                         match.Scope = MatchScope.Phrase;
                         match.Type = MatchType.IsSimilarTo;
                         match.Level = 1;
                         break;
                     case FieldType.City:
-                        keyword = MiscUtilities.GetValueFromDataPairList(searchCriteria, "City");
+                        keyword = MiscUtilities.GetValueFromDataPairList(searchCriteria, Constants.MkDenialFieldCity);
                         match.Scope = MatchScope.Phrase;
                         match.Type = MatchType.IsSimilarTo;
                         match.Level = 1;
                         break;
                     case FieldType.State:
-                        keyword = MiscUtilities.GetValueFromDataPairList(searchCriteria, "State");
+                        keyword = MiscUtilities.GetValueFromDataPairList(searchCriteria, Constants.MkDenialFieldState);
                         match.Scope = MatchScope.Phrase;
                         match.Type = MatchType.IsSimilarTo;
                         match.Level = 1;
                         break;
                     case FieldType.Country:
-                        keyword = MiscUtilities.GetValueFromDataPairList(searchCriteria, "Country");
+                        keyword = MiscUtilities.GetValueFromDataPairList(searchCriteria, Constants.MkDenialFieldCountry);
                         match.Scope = MatchScope.Phrase;
                         // Country uses an exact Is match rather than IsSimilarTo like the other
                         // fields.

@@ -211,11 +211,11 @@ namespace Dalladex.WatchListManager.Database.Views
                     var dType = dColumn.DataType.Name;
                     switch (dType)
                     {
-                        case "Byte[]":
-                        case "DBNull":
-                        case "Empty":
-                        case "Object":
-                        case "SByte[]":
+                        case Constants.DataTypeByteArray:
+                        case Constants.DataTypeDbNull:
+                        case Constants.DataTypeEmpty:
+                        case Constants.DataTypeObject:
+                        case Constants.DataTypeSByteArray:
                             break;
                         default:
                             list.Add(dColumn.ColumnName);

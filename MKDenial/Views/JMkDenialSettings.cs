@@ -679,7 +679,7 @@ namespace Dalladex.WatchListManager.MKDenial.Views
 		/// </summary>
 		private static List<string> GetMkDenialFields()
 		{
-			return new List<string> { "Street", "City", "State", "Country" };
+			return new List<string> { Constants.MkDenialFieldStreet, Constants.MkDenialFieldCity, Constants.MkDenialFieldState, Constants.MkDenialFieldCountry };
 		}
 	}
 }
