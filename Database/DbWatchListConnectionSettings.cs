@@ -48,7 +48,7 @@ namespace Dalladex.WatchListManager.Database
         /// </summary>
         public String WriteXmlNode()
         {
-            string sgbXmlStream;
+            string xmlText;
             using (StringWriter sw = new StringWriter())
             {
                 XmlWriterSettings settings = new XmlWriterSettings();
@@ -72,10 +72,10 @@ namespace Dalladex.WatchListManager.Database
                     xsw.WriteElementString("Password", Password);
                     xsw.WriteEndElement();
                     xsw.Close();
-                    sgbXmlStream = sw.ToString();
+                    xmlText = sw.ToString();
                 }
             }
-            return sgbXmlStream;
+            return xmlText;
         }
 
         /// <summary>

@@ -173,7 +173,7 @@ namespace Dalladex.WatchListManager.MKDenial
               // A logger assigned through GetLogger before initialization is kept; a file logger
               // is created only when none is set. The casts below assume the logger is a
               // FileLogger and throw otherwise.
-              _logger = (ILogger)ObjectBroker.ObjectBroker.CreateLogger(LoggerType.File);
+              _logger = ObjectBroker.ObjectBroker.CreateLogger(LoggerType.File);
           }
 
           // and improve upon the external logger file name, so we all get are own copies

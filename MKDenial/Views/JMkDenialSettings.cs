@@ -551,54 +551,54 @@ namespace Dalladex.WatchListManager.MKDenial.Views
 		private void WriteValuesToUI()
 		{
 			int count = _searchData.SearchCriteria1.Count;
-			int num = 0;
+			int index = 0;
 
 			// Group1
-			if (num < count)
+			if (index < count)
 			{
-				MiscUtilities.SelectComboBoxValue(cboVisitorFieldsGroup1_1, _searchData.SearchCriteria1[num].Value);
-				num++;
+				MiscUtilities.SelectComboBoxValue(cboVisitorFieldsGroup1_1, _searchData.SearchCriteria1[index].Value);
+				index++;
 			}
-			if (num < count)
+			if (index < count)
 			{
-				MiscUtilities.SelectComboBoxValue(cboVisitorFieldsGroup1_2, _searchData.SearchCriteria1[num].Value);
-				num++;
+				MiscUtilities.SelectComboBoxValue(cboVisitorFieldsGroup1_2, _searchData.SearchCriteria1[index].Value);
+				index++;
 			}
-			if (num < count)
+			if (index < count)
 			{
-				MiscUtilities.SelectComboBoxValue(cboVisitorFieldsGroup1_3, _searchData.SearchCriteria1[num].Value);
-				MiscUtilities.SelectComboBoxValue(cboWatchListGroup1_3, _searchData.SearchCriteria1[num].Name);
-				num++;
+				MiscUtilities.SelectComboBoxValue(cboVisitorFieldsGroup1_3, _searchData.SearchCriteria1[index].Value);
+				MiscUtilities.SelectComboBoxValue(cboWatchListGroup1_3, _searchData.SearchCriteria1[index].Name);
+				index++;
 			}
-			if (num < count)
+			if (index < count)
 			{
-				MiscUtilities.SelectComboBoxValue(cboVisitorFieldsGroup1_4, _searchData.SearchCriteria1[num].Value);
-				MiscUtilities.SelectComboBoxValue(cboWatchListGroup1_4, _searchData.SearchCriteria1[num].Name);
+				MiscUtilities.SelectComboBoxValue(cboVisitorFieldsGroup1_4, _searchData.SearchCriteria1[index].Value);
+				MiscUtilities.SelectComboBoxValue(cboWatchListGroup1_4, _searchData.SearchCriteria1[index].Name);
 			}
 
 			count = _searchData.SearchCriteria2.Count;
-			num = 0;
+			index = 0;
 			// Group2
-			if (num < count)
+			if (index < count)
 			{
-				MiscUtilities.SelectComboBoxValue(cboVisitorFieldsGroup2_1, _searchData.SearchCriteria2[num].Value);
-				num++;
+				MiscUtilities.SelectComboBoxValue(cboVisitorFieldsGroup2_1, _searchData.SearchCriteria2[index].Value);
+				index++;
 			}
-			if (num < count)
+			if (index < count)
 			{
-				MiscUtilities.SelectComboBoxValue(cboVisitorFieldsGroup2_2, _searchData.SearchCriteria2[num].Value);
-				num++;
+				MiscUtilities.SelectComboBoxValue(cboVisitorFieldsGroup2_2, _searchData.SearchCriteria2[index].Value);
+				index++;
 			}
-			if (num < count)
+			if (index < count)
 			{
-				MiscUtilities.SelectComboBoxValue(cboVisitorFieldsGroup2_3, _searchData.SearchCriteria2[num].Value);
-				MiscUtilities.SelectComboBoxValue(cboWatchListGroup2_3, _searchData.SearchCriteria2[num].Name);
-				num++;
+				MiscUtilities.SelectComboBoxValue(cboVisitorFieldsGroup2_3, _searchData.SearchCriteria2[index].Value);
+				MiscUtilities.SelectComboBoxValue(cboWatchListGroup2_3, _searchData.SearchCriteria2[index].Name);
+				index++;
 			}
-			if (num < count)
+			if (index < count)
 			{
-				MiscUtilities.SelectComboBoxValue(cboVisitorFieldsGroup2_4, _searchData.SearchCriteria2[num].Value);
-				MiscUtilities.SelectComboBoxValue(cboWatchListGroup2_4, _searchData.SearchCriteria2[num].Name);
+				MiscUtilities.SelectComboBoxValue(cboVisitorFieldsGroup2_4, _searchData.SearchCriteria2[index].Value);
+				MiscUtilities.SelectComboBoxValue(cboWatchListGroup2_4, _searchData.SearchCriteria2[index].Name);
 			}
 		}
 
