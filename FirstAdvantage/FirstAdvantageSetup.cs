@@ -36,19 +36,11 @@ namespace Dalladex.WatchListManager.FirstAdvantage
     public static class ShowDialogs
     {
         /// <summary>
-        /// Edits the account's user name and password in the login form the other parts use;
-        /// Cancel leaves the settings unchanged.
+        /// Edits the account in the login form MK Denial's account uses.
         /// </summary>
         public static bool ShowFirstAdvantageConfigurationDialog(MkDenialConnectionSettings connectionSettings)
         {
-            string userName = connectionSettings.UserName;
-            string password = connectionSettings.Password;
-            if (!Database.ShowDialogs.ShowLoginDialog("First Advantage Account", ref userName, ref password, MKDenial.Messages.ShowMessageConfigurationIncomplete))
-                return false;
-
-            connectionSettings.UserName = userName;
-            connectionSettings.Password = password;
-            return true;
+            return MKDenial.ShowDialogs.ShowAccountDialog("First Advantage Account", connectionSettings);
         }
     }
 }

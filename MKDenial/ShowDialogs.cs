@@ -28,14 +28,20 @@ namespace Dalladex.WatchListManager.MKDenial
             return Database.ShowDialogs.ShowMatchingRecords(dataSet);
         }
 
-        /// <summary>
-        /// Edits the account's user name and password; Cancel leaves the settings unchanged.
-        /// </summary>
         public static bool ShowMkDenialConfigurationDialog(MkDenialConnectionSettings connectionSettings)
+        {
+            return ShowAccountDialog("MK Denial Account", connectionSettings);
+        }
+
+        /// <summary>
+        /// Edits an online watch list account's user name and password in a login form with the
+        /// given title; Cancel leaves the settings unchanged.
+        /// </summary>
+        internal static bool ShowAccountDialog(string title, MkDenialConnectionSettings connectionSettings)
         {
             string userName = connectionSettings.UserName;
             string password = connectionSettings.Password;
-            if (!Database.ShowDialogs.ShowLoginDialog("MK Denial Account", ref userName, ref password, Messages.ShowMessageConfigurationIncomplete))
+            if (!Database.ShowDialogs.ShowLoginDialog(title, ref userName, ref password, Messages.ShowMessageConfigurationIncomplete))
                 return false;
 
             connectionSettings.UserName = userName;
